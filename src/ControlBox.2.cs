@@ -644,6 +644,116 @@ namespace ControlBox
             Console.WriteLine("[CB-Main][RunSnro ]" + CmInf + "Ended-RunScenario");  
         }
 
+        private void bgwScenarioProcess_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            Console.WriteLine("[CB-Main][RunSnro ]" + CmInf + "Started-ScenarioProcess");
+            System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)sender;
+            ScenarioProcessing = true;
+
+            // Clear Last Result
+            // Saved, time-stamped files stay; only the files of the last run are replaced.
+            string[] lastResults = { "Measure\\Moisture.txt", "Measure\\Temperature.txt", "ParaRead\\Parameter.txt", "ParaRead\\Mode.txt", "ParaRead\\Eeprom.txt" };
+            foreach (string lastResult in lastResults)
+            {
+                if (File.Exists(AppPath + lastResult) == true) { File.Delete(AppPath + lastResult); }
+            }
+
+            // Send Scenario Lines
+            string[] lines;
+            try
+            {
+                lines = File.ReadAllLines((string)e.Argument, Encoding.Default);
+            }
+            catch
+            {
+                Console.WriteLine("[CB-Main][RunSnro ]" + CmErr + "Detected-ErrorCanNotOpenScenarioFile");
+                e.Result = "ErrorCanNotOpenScenarioFile";
+                return;
+            }
+            int cntLine = 0;
+            foreach (string line in lines)
+            {
+                // A cancel stops the run before the next line.
+                if (worker.CancellationPending == true)
+                {
+                    Console.WriteLine("[CB-Main][RunSnro ]" + CmInf + "Detected-CancelScenario");
+                    e.Cancel = true;
+                    return;
+                }
+                string scenarioResult = SndLine(line);
+                if (scenarioResult != "TransferComplete")
+                {
+                    Console.WriteLine("[CB-Main][RunSnro ]" + CmErr + "Detected-" + scenarioResult);
+                    e.Result = scenarioResult;
+                    return;
+                }
+                cntLine++;
+                worker.ReportProgress(cntLine, line);
+            }
+            e.Result = "TransferComplete";
+            Console.WriteLine("[CB-Main][RunSnro ]" + CmInf + "Ended-ScenarioProcess");
+        }
+
+        private void bgwScenarioProcess_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
+        {
+            pbScenarioSend.Value = e.ProgressPercentage;
+            string line = (string)e.UserState;
+            // The combo selection that the live drawing makes must not draw the file again.
+            GraphNotUpdate = true;
+            if (line.StartsWith("M") == true)
+            {
+                DrawingChart("RealtimeM");
+                DrawingList("RealtimeM");
+            }
+            else if (line.StartsWith("T") == true)
+            {
+                DrawingChart("RealtimeT");
+                DrawingList("RealtimeT");
+            }
+            GraphNotUpdate = false;
+        }
+
+        private void bgwScenarioProcess_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            Console.WriteLine("[CB-Main][RunSnro ]" + CmInf + "Started-ScenarioCompleted");
+            // Check Scenario Result
+            if (e.Cancelled == false && e.Error == null && (string)e.Result != "TransferComplete")
+            {
+                UserMsgBoxShow((string)e.Result);
+            }
+
+            // Auto Save
+            // FileSave draws the renamed result only while UsbMode is still set.
+            if (AutoSaveMode == true)
+            {
+                FileSave();
+            }
+
+            // Enable Control Operation
+            if (StartupScenarioFile.EndsWith(".sro") == false)
+            {
+                cmbSelectScenario.Enabled = true;
+            }
+            cmbSelectResult.Enabled = true;
+            btnConnect.Enabled = true;
+            btnCalibration.Enabled = true;
+            btnPrint.Enabled = true;
+            btnOrganize.Enabled = true;
+            btnExit.Enabled = true;
+            btnRun.Text = Resources.btnRun;
+            pbScenarioSend.Visible = false;
+            Console.WriteLine("[CB-Main][RunSnro ]" + CmInf + "Enabled-Control");
+
+            // Generate Window Title
+            FileVersionInfo fvInfo = FileVersionInfo.GetVersionInfo(AppPath + "MDRX1_ControlBox.exe");
+            this.Text = String.Format(fvInfo.ProductName + " v" + fvInfo.ProductVersion);
+
+            UsbMode = false;
+            lblScenario.Visible = false;
+            ScenarioProcessing = false;
+            Console.WriteLine("[CB-Main][RunSnro ]" + CmInf + "Ended-ScenarioCompleted");
+        }
+
         private void btnSave_Click(object sender, EventArgs e)
         {
             Console.WriteLine("[CB-Main][SaveSnro]" + CmInf + "Started-FileSave");

@@ -9,8 +9,8 @@ namespace ControlBox
     using System.Windows.Forms.DataVisualization.Charting;
     using System.Text;
     using System.IO;
-    using SerialPortClass;
     using System.Data;
+    using System.Linq;
 
 
     /// <summary>
@@ -185,7 +185,7 @@ namespace ControlBox
             {
                 MessageBox.Show(MDRX1_ControlBox.Properties.Resources.ErrorCanNotDrawChart, "ControlBox[Error-CanNotDrawChart]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            else if (type == "DrawListError")
+            else if (type == "ErrorCanNotDrawList")
             {
                 MessageBox.Show(MDRX1_ControlBox.Properties.Resources.ErrorCanNotDrawList, "ControlBox[Error-CanNotDrawList]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -487,6 +487,152 @@ namespace ControlBox
             // Returns false when the list path is empty, and returns the value gathered so far
             // when an error was caught.
             return (over);
+        }
+
+
+        /// <summary>
+        /// C# 校正処理
+        /// </summary>
+        /// <param name="step">CalculationWait, TransferWait, Transfer or End</param>
+        private void CalibrationProcess(string step)
+        {
+            System.Console.WriteLine("[CB-Cali][CaliProc]" + this.CmInf + "Started-CalibrationProcess(" + step + ")");
+            // Back and End both give back the result files, the captions and the measurement
+            // chart that TransferWait replaced. The captions come from the form's own resources.
+            if (step == "End" || (step == "CalculationWait" && btnOrganize.Text == MDRX1_ControlBox.Properties.Resources.btnBack))
+            {
+                if (step == "End")
+                {
+                    Calibrating = false;
+                    dgvCalibration.Visible = false;
+                    lvResultList.Visible = true;
+                    btnCalibration.Text = MDRX1_ControlBox.Properties.Resources.btnCalibration;
+                    btnOrganize.Text = MDRX1_ControlBox.Properties.Resources.btnOrganize;
+                    toolTip1.SetToolTip(btnCalibration, null);
+                }
+                System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ControlBox));
+                lblMoisAve1.Text = resources.GetString("lblMoisAve1.Text");
+                lblTempAve1.Text = resources.GetString("lblTempAve1.Text");
+                GrpAve.Text = resources.GetString("GrpAve.Text");
+                lblRsltDisp1.Text = resources.GetString("lblRsltDisp1.Text");
+                lblDetermin1.Visible = false;
+                lblDetermin2.Visible = false;
+                // Selecting the stored result draws it again through SelectedIndexChanged.
+                cmbResultUpdate();
+                cmbSelectResult.Text = MDRX1_ControlBox.Properties.Settings.Default.SelectResultFile;
+            }
+            if (step == "CalculationWait")
+            {
+                // From the calibration step the grid is filled from the measurement shown; from
+                // Back it keeps what was typed.
+                if (btnCalibration.Text == MDRX1_ControlBox.Properties.Resources.btnCalibration)
+                {
+                    DrawingCalib("draw");
+                }
+                Calibrating = true;
+                lvResultList.Visible = false;
+                dgvCalibration.Visible = true;
+                btnCalibration.Text = MDRX1_ControlBox.Properties.Resources.btnCalculation;
+                btnOrganize.Text = MDRX1_ControlBox.Properties.Resources.btnCancel;
+                toolTip1.SetToolTip(btnCalibration, MDRX1_ControlBox.Properties.Resources.CalibrationHintPleaseInput);
+            }
+            else if (step == "TransferWait")
+            {
+                // DrawingChart writes the coefficient, constant and determination.
+                DrawingChart("Regression");
+                lblMoisAve1.Text = MDRX1_ControlBox.Properties.Resources.RegressionCoefficient;
+                lblTempAve1.Text = MDRX1_ControlBox.Properties.Resources.RegressionConstant;
+                GrpAve.Text = MDRX1_ControlBox.Properties.Resources.lblCalculationResult;
+                lblDetermin1.Visible = true;
+                lblDetermin2.Visible = true;
+                // The result list now offers the ranges R1 to R8 that the transfer writes to.
+                GraphNotUpdate = true;
+                cmbSelectResult.Items.Clear();
+                cmbSelectResult.Items.Add(MDRX1_ControlBox.Properties.Resources.cmbPleaseSelect);
+                for (int range = 1; range <= 8; range++)
+                {
+                    cmbSelectResult.Items.Add("R" + range.ToString());
+                }
+                cmbSelectResult.SelectedIndex = 0;
+                GraphNotUpdate = false;
+                lblRsltDisp1.Text = MDRX1_ControlBox.Properties.Resources.lblCalculationRange;
+                toolTip1.SetToolTip(btnCalibration, MDRX1_ControlBox.Properties.Resources.CalibrationHintSelectRange);
+                btnCalibration.Text = MDRX1_ControlBox.Properties.Resources.btnTransfer;
+                btnOrganize.Text = MDRX1_ControlBox.Properties.Resources.btnBack;
+            }
+            else if (step == "Transfer")
+            {
+                // Range Rn keeps KH_Rn at address 4(n-1) in ten-thousandths and YS_Rn at 4(n-1)+2
+                // in tenths, each a signed 16-bit word.
+                int range = Convert.ToInt32(cmbSelectResult.SelectedItem.ToString().Substring(1));
+                Int16 coefficient = unchecked((Int16)Math.Round(RegressionCoefficient * 10000));
+                Int16 constant = unchecked((Int16)Math.Round(RegressionConstant * 10));
+                string ret = SndLine("WEp" + (4 * (range - 1)).ToString("X4") + coefficient.ToString("X4") + "-");
+                if (ret == "TransferComplete")
+                {
+                    ret = SndLine("WEp" + (4 * (range - 1) + 2).ToString("X4") + constant.ToString("X4") + "-");
+                }
+                if (ret != "TransferComplete")
+                {
+                    System.Console.WriteLine("[CB-Cali][CaliProc]" + this.CmErr + "Detected-" + ret);
+                    UserMsgBoxShow(ret);
+                }
+            }
+            System.Console.WriteLine("[CB-Cali][CaliProc]" + this.CmInf + "Ended-CalibrationProcess");
+        }
+
+        /// <summary>
+        /// C# 回帰計算(最小二乗法)
+        /// </summary>
+        /// <returns>CalibrationNormalEnd、または警告の種類</returns>
+        private string RegressionCalculation()
+        {
+            System.Console.WriteLine("[CB-Cali][Regressn]" + this.CmInf + "Started-RegressionCalculation");
+            int count = dgvCalibration.Rows.Count;
+            if (count < 2)
+            {
+                return "WarningCalibrationDataLess";
+            }
+            // x is the measured value (column 1), y the value typed in the calibration column.
+            double[] x = new double[count];
+            double[] y = new double[count];
+            for (int i = 0; i < count; i++)
+            {
+                object measured = dgvCalibration.Rows[i].Cells[1].Value;
+                object calibrated = dgvCalibration.Rows[i].Cells[2].Value;
+                if (measured == null || measured.ToString() == MDRX1_ControlBox.Properties.Resources.listOver)
+                {
+                    return "WarningMeasurementDataError";
+                }
+                if (calibrated == null || calibrated.ToString() == "")
+                {
+                    return "WarningCalibrationDataError";
+                }
+                x[i] = Convert.ToDouble(measured);
+                y[i] = Convert.ToDouble(calibrated);
+            }
+            double averageX = x.Average();
+            double averageY = y.Average();
+            double sxx = 0, sxy = 0, syy = 0;
+            for (int i = 0; i < count; i++)
+            {
+                sxx += (x[i] - averageX) * (x[i] - averageX);
+                sxy += (x[i] - averageX) * (y[i] - averageY);
+                syy += (y[i] - averageY) * (y[i] - averageY);
+            }
+            // Measured values that do not spread give no slope.
+            if (sxx == 0)
+            {
+                return "WarningCalibrationDataError";
+            }
+            RegressionCoefficient = sxy / sxx;
+            RegressionConstant = averageY - RegressionCoefficient * averageX;
+            // R squared is 1 when every calibration value is the same, as the line meets them all.
+            RegressionDetermin = syy == 0 ? 1 : (sxy * sxy) / (sxx * syy);
+            CalibX = x;
+            CalibY = y;
+            System.Console.WriteLine("[CB-Cali][Regressn]" + this.CmInf + "Ended-RegressionCalculation");
+            return "CalibrationNormalEnd";
         }
     }
 }

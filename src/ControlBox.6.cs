@@ -4,6 +4,9 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.IO.Ports;
 using System.Resources;
+using System.IO;
+using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace ControlBox
 {
@@ -142,6 +145,172 @@ namespace ControlBox
             }
             cmbSelectComPort.Enabled = true;
             btnConnect.Text = MDRX1_ControlBox.Properties.Resources.btnConnection;
+        }
+
+        //---------------------------------------------------------------------
+        // [ComAutoConn]デバイス自動検索
+        //---------------------------------------------------------------------
+        private void ComAutoConn()
+        {
+            Console.WriteLine("[CB-Com ]" + "[AutoConn]" + CmInf + "Started-ComAutoConn");
+            // Each port is selected in the picker before ComPortOpen, which reads the selection
+            // back once the device has answered.
+            foreach (string ComPort in SerialPort.GetPortNames())
+            {
+                cmbSelectComPort.SelectedItem = ComPort;
+                if (ComPortOpen(ComPort) == "")
+                {
+                    Console.WriteLine("[CB-Com ]" + "[AutoConn]" + CmInf + "Detected-Device=" + ComPort);
+                    Console.WriteLine("[CB-Com ]" + "[AutoConn]" + CmInf + "Ended-ComAutoConn");
+                    return;
+                }
+            }
+            Console.WriteLine("[CB-Com ]" + "[AutoConn]" + CmErr + "Detected-WarningDeviceSearchFail");
+            UserMsgBoxShow("WarningDeviceSearchFail");
+            Console.WriteLine("[CB-Com ]" + "[AutoConn]" + CmInf + "Ended-ComAutoConn");
+        }
+
+        //---------------------------------------------------------------------
+        // [SndLine]コマンド1行送信・応答受信
+        //---------------------------------------------------------------------
+        private string SndLine(string line)
+        {
+            Console.WriteLine("[CB-Com ]" + "[SndLine ]" + CmInf + "Started-SndLine=" + line);
+            // The first letter names the command: W writes, R reads, M measures moisture and
+            // temperature, T measures temperature. Any other line is not sent.
+            string command = line.Length > 0 ? line.Substring(0, 1) : "";
+            if (command != "W" && command != "R" && command != "M" && command != "T")
+            {
+                Console.WriteLine("[CB-Com ]" + "[SndLine ]" + CmErr + "Detected-ErrorTransmitDataUnknown");
+                return "ErrorTransmitDataUnknown";
+            }
+            serialPort.Write(line);
+            this.Invoke(new Delegate_SndDataToTextBox(SndDataToTextBox), new object[] { line });
+            this.Invoke(new Delegate_SndDataToTextBox(SndDataToTextBox), new object[] { Environment.NewLine });
+
+            // Every answer ends in "-". Reads are polled up to 500000 times, as the handshakes do.
+            string strRcv = "";
+            int CollCount = 0;
+            while (strRcv.EndsWith("-") == false)
+            {
+                strRcv += serialPort.ReadExisting();
+                CollCount += 1;
+                if (CollCount == 500000)
+                {
+                    this.Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new object[] { Environment.NewLine });
+                    Console.WriteLine("[CB-Com ]" + "[SndLine ]" + CmErr + "Detected-ErrorReceiveTimeout");
+                    return "ErrorReceiveTimeout";
+                }
+            }
+            this.Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new object[] { strRcv });
+            this.Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new object[] { Environment.NewLine });
+            if (strRcv == "NG-")
+            {
+                Console.WriteLine("[CB-Com ]" + "[SndLine ]" + CmErr + "Detected-ErrorTransmitDataError");
+                return "ErrorTransmitDataError";
+            }
+
+            // The answer must have the form the command asks for.
+            string value = strRcv.Substring(0, strRcv.Length - 1);
+            string form = "^OK$";
+            if (command == "R") { form = "^([0-9A-F]{2}|[0-9A-F]{4})$"; }
+            if (command == "M") { form = "^[0-9A-F]{4} [0-9A-F]{4}$"; }
+            if (command == "T") { form = "^[0-9A-F]{4}$"; }
+            if (Regex.IsMatch(value, form) == false)
+            {
+                Console.WriteLine("[CB-Com ]" + "[SndLine ]" + CmErr + "Detected-ErrorReceiveDataError");
+                return "ErrorReceiveDataError";
+            }
+
+            // Reads are kept as "AAAA VVVV" by area, measurements as time-stamped lines.
+            string filePath = AppPath + "Measure\\Moisture.txt";
+            string fileLine = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + " " + value;
+            string errMsg = "ErrorCanNotOpenResultFile";
+            if (command == "W")
+            {
+                return "TransferComplete";
+            }
+            else if (command == "R")
+            {
+                fileLine = line.Substring(3, 4) + " " + value;
+                string area = line.Substring(1, 2);
+                if (area == "Pa") { filePath = AppPath + "ParaRead\\Parameter.txt"; errMsg = "ErrorCanNotOpenRomDataFile"; }
+                else if (area == "Md") { filePath = AppPath + "ParaRead\\Mode.txt"; errMsg = "ErrorCanNotOpenModeDataFile"; }
+                else { filePath = AppPath + "ParaRead\\Eeprom.txt"; errMsg = "ErrorCanNotOpenEepromDataFile"; }
+            }
+            else if (command == "T")
+            {
+                filePath = AppPath + "Measure\\Temperature.txt";
+            }
+            try
+            {
+                StreamWriter writer = new StreamWriter(filePath, true, Encoding.Default);
+                writer.WriteLine(fileLine);
+                writer.Close();
+            }
+            catch
+            {
+                Console.WriteLine("[CB-Com ]" + "[SndLine ]" + CmErr + "Detected-" + errMsg);
+                return errMsg;
+            }
+            Console.WriteLine("[CB-Com ]" + "[SndLine ]" + CmInf + "Ended-SndLine");
+            return "TransferComplete";
+        }
+
+        //---------------------------------------------------------------------
+        // [serialPort1_DataReceived]デバイスからの測定値受信
+        //---------------------------------------------------------------------
+        private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        {
+            // The connect and run loops read the port themselves while Initialing or UsbMode is
+            // set, so the reading is taken here only outside those exchanges.
+            if (UsbMode || Initialing)
+            {
+                return;
+            }
+            Console.WriteLine("[CB-Com ]" + "[DataRcv ]" + CmInf + "Started-DataReceived");
+            string strRcv = "";
+            int CollCount = 0;
+            while (strRcv.EndsWith("-") == false && CollCount != 500000)
+            {
+                strRcv += serialPort.ReadExisting();
+                CollCount += 1;
+            }
+            this.Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new object[] { strRcv });
+            this.Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new object[] { Environment.NewLine });
+            try
+            {
+                StreamWriter writer = new StreamWriter(AppPath + "Measure\\Terminal.txt", true, Encoding.Default);
+                writer.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + " " + strRcv.TrimEnd('-'));
+                writer.Close();
+            }
+            catch
+            {
+                Console.WriteLine("[CB-Com ]" + "[DataRcv ]" + CmErr + "Detected-ErrorCanNotOpenTerminalText");
+                UserMsgBoxShow("ErrorCanNotOpenTerminalText");
+                return;
+            }
+            // The combo selection made here must not draw the file a second time.
+            GraphNotUpdate = true;
+            this.Invoke(new Delegate_cmbResultUpdate(cmbResultUpdate));
+            this.Invoke(new Delegate_cmbResultSet(cmbResultSet), new object[] { "Terminal.txt" });
+            this.Invoke(new Delegate_DrawingChart(DrawingChart), new object[] { "TerminalM" });
+            this.Invoke(new Delegate_DrawingList(DrawingList), new object[] { "TerminalM" });
+            GraphNotUpdate = false;
+            Console.WriteLine("[CB-Com ]" + "[DataRcv ]" + CmInf + "Ended-DataReceived");
+        }
+
+        //---------------------------------------------------------------------
+        // [SndDataToTextBox/RcvDataToTextBox]送受信モニター表示
+        //---------------------------------------------------------------------
+        private void SndDataToTextBox(string data)
+        {
+            tbSndMonitor.AppendText(data);
+        }
+
+        private void RcvDataToTextBox(string data)
+        {
+            tbRcvMonitor.AppendText(data);
         }
 
         //---------------------------------------------------------------------
