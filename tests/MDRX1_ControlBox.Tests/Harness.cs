@@ -34,7 +34,7 @@ namespace MDRX1_ControlBox.Tests
             return (string)resources.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         }
 
-        /// <summary>Resets the settings to their defaults, applies the given ones and shows the window.</summary>
+        /// <summary>Resets the settings to their defaults, applies the given ones and shows the window; disposing removes the result folders.</summary>
         public Harness(params object[] settings) : this(true, settings) { }
 
         public Harness(bool reset, params object[] settings)
@@ -43,10 +43,6 @@ namespace MDRX1_ControlBox.Tests
             {
                 Settings.Reset();
                 Settings["SelectConMode"] = Resource("cmbConModeNon");
-                foreach (string folder in new[] { "Measure", "ParaRead", "Scenario" })
-                {
-                    if (Directory.Exists(AppPath + folder)) { Directory.Delete(AppPath + folder, true); }
-                }
             }
             for (int i = 0; i < settings.Length; i += 2) { Settings[(string)settings[i]] = settings[i + 1]; }
             answerer.Tick += (s, e) => Answer();
@@ -127,6 +123,10 @@ namespace MDRX1_ControlBox.Tests
             Pump(100);
             answerer.Stop();
             Form.Dispose();
+            foreach (string folder in new[] { "Measure", "ParaRead", "Scenario" })
+            {
+                if (Directory.Exists(AppPath + folder)) { Directory.Delete(AppPath + folder, true); }
+            }
         }
     }
 }
