@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.IO.Ports;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -75,6 +76,30 @@ namespace MDRX1_ControlBox.Tests
                 Assert.DoesNotContain("Z0000-", h.Get<TextBox>("tbSndMonitor").Text);
                 Directory.Delete(Harness.AppPath + "ParaRead", true);
                 Assert.Equal("ErrorCanNotOpenEepromDataFile", h.Call("SndLine", "REp0000-"));
+            }
+        }
+    
+
+        [Fact]
+        public void ReadingSentByTheMeterGoesToTerminalFileChartAndList()
+        {
+            string button = System.Environment.GetEnvironmentVariable("MDRX1_METER_BUTTON") ?? "/tmp/mdrx1-meter-button";
+            using (Harness h = new Harness("DebugMode", true))
+            {
+                Connect(h);
+                File.WriteAllText(button, "");
+                Harness.PumpUntil(() => !File.Exists(button));
+                Harness.Pump(200);
+                // Mono's SerialPort never raises DataReceived: the handler is called as the port would.
+                h.Call("serialPort1_DataReceived", h.Get<SerialPort>("serialPort"), null);
+                string[] lines = File.ReadAllLines(Harness.AppPath + "Measure/Terminal.txt");
+                Assert.Matches(new Regex(@"^\d{4}/\d\d/\d\d \d\d:\d\d:\d\d [0-9A-F]{4} [0-9A-F]{4}$"), lines.Single());
+                Assert.Equal("Terminal.txt", h.Get<ComboBox>("cmbSelectResult").Text);
+                double moisture = System.Convert.ToInt16(lines[0].Substring(20, 4), 16) / 10.0;
+                Assert.Equal(moisture, h.Get<System.Windows.Forms.DataVisualization.Charting.Chart>("chart1").Series[0].Points.Single().YValues[0]);
+                Assert.Equal(moisture.ToString("F1"), h.Get<ListView>("lvResultList").Items[0].SubItems[1].Text);
+                Assert.EndsWith(lines[0].Substring(20) + "-\n", h.Get<TextBox>("tbRcvMonitor").Text.Replace("\r", ""));
+                Assert.Empty(h.Boxes);
             }
         }
     }
