@@ -11,6 +11,18 @@ export MONO_IOMAP=all
 dotnet build "$stubs/../src" -v q -nologo >&2
 dotnet build "$stubs/Meter" -v q -nologo -o "$out/meter" >&2
 gcc -shared -fPIC -o "$out/libptyshim.so" "$stubs/pty/ptyshim.c" -ldl
+gcc -shared -fPIC -o "$out/libUser32.so" "$stubs/user32/user32.c" -lX11 -l:libgdiplus.so.0
+dotnet build "$stubs/ScenarioWriter" -v q -nologo -o "$stubs/../src/bin/Debug/net48" >&2
+export LD_LIBRARY_PATH="$out${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
+export PATH="$stubs/bin:$PATH"
+
+# The printer: CUPS with a cups-pdf printer, whose printouts land in $HOME/PDF.
+if ! lpstat -p PDF >/dev/null 2>&1; then
+  pgrep -x cupsd >/dev/null || cupsd
+  for _ in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.1; done
+  lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E
+  lpadmin -d PDF
+fi
 
 # The meter on /dev/ttyUSB0, with the pty shim for every Mono process started from here.
 export LD_PRELOAD="$out/libptyshim.so"

@@ -1,0 +1,34 @@
+/* Stand-in for Windows' user32.dll PrintWindow, built as libUser32.so. Under Mono a control's Handle is
+ * its X window and Graphics.GetHdc() gives libgdiplus's GpGraphics (marked busy): the window is read
+ * from the X server and drawn into that graphics, so the capture shows what is on screen. */
+#include <X11/Xlib.h>
+#include <X11/Xutil.h>
+
+extern int GdipCreateBitmapFromScan0(int width, int height, int stride, int format, unsigned char *scan0, void **bitmap);
+extern int GdipReleaseDC(void *graphics, void *hdc);
+extern int GdipDrawImageI(void *graphics, void *image, int x, int y);
+extern int GdipGetDC(void *graphics, void **hdc);
+extern int GdipDisposeImage(void *image);
+
+int PrintWindow(void *hwnd, void *hdc, unsigned int flags)
+{
+    (void)flags;
+    Display *display = XOpenDisplay(NULL);
+    if (!display) return 0;
+    XWindowAttributes attributes;
+    if (!XGetWindowAttributes(display, (Window)hwnd, &attributes)) { XCloseDisplay(display); return 0; }
+    XImage *image = XGetImage(display, (Window)hwnd, 0, 0, attributes.width, attributes.height, AllPlanes, ZPixmap);
+    if (!image) { XCloseDisplay(display); return 0; }
+    for (int y = 0; y < image->height; y++)
+        for (int x = 0; x < image->width; x++)
+            image->data[y * image->bytes_per_line + x * 4 + 3] = (char)0xFF;
+    void *bitmap = 0, *dc = 0;
+    GdipCreateBitmapFromScan0(image->width, image->height, image->bytes_per_line, 0x0026200A, (unsigned char *)image->data, &bitmap);
+    GdipReleaseDC(hdc, hdc);
+    GdipDrawImageI(hdc, bitmap, 0, 0);
+    GdipGetDC(hdc, &dc);
+    GdipDisposeImage(bitmap);
+    XDestroyImage(image);
+    XCloseDisplay(display);
+    return 1;
+}
