@@ -14,7 +14,7 @@ gcc -shared -fPIC -o "$out/libptyshim.so" "$stubs/pty/ptyshim.c" -ldl
 gcc -shared -fPIC -o "$out/libUser32.so" "$stubs/user32/user32.c" -lX11 -l:libgdiplus.so.0
 dotnet build "$stubs/ScenarioWriter" -v q -nologo -o "$stubs/../src/bin/Debug/net48" >&2
 export LD_LIBRARY_PATH="$out${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
-export PATH="$stubs/bin:$PATH"
+export PATH="$stubs/explorer:$PATH"
 
 # The printer: CUPS with a cups-pdf printer, whose printouts land in $HOME/PDF.
 if ! lpstat -p PDF >/dev/null 2>&1; then

@@ -17,16 +17,18 @@ namespace MDRX1_ControlBox.Tests
             using (Harness h = new Harness("ColorMode", true))
             {
                 GroupBox result = h.Get<GroupBox>("grpResult");
-                using (Bitmap capture = (Bitmap)h.Call("CaptureControl", result))
+                // The chart's sample series is drawn in SkyBlue on the gray window, once it is painted.
+                Harness.PumpUntil(() =>
                 {
-                    Assert.Equal(result.Size, capture.Size);
-                    // The chart's sample series is drawn in SkyBlue on the gray window.
-                    bool series = false;
-                    for (int x = 0; x < capture.Width && !series; x++)
-                        for (int y = 0; y < capture.Height && !series; y++)
-                            series = capture.GetPixel(x, y).ToArgb() == Color.SkyBlue.ToArgb();
-                    Assert.True(series);
-                }
+                    using (Bitmap capture = (Bitmap)h.Call("CaptureControl", result))
+                    {
+                        Assert.Equal(result.Size, capture.Size);
+                        for (int x = 0; x < capture.Width; x++)
+                            for (int y = 0; y < capture.Height; y++)
+                                if (capture.GetPixel(x, y).ToArgb() == Color.SkyBlue.ToArgb()) { return true; }
+                        return false;
+                    }
+                });
                 h.Answers.Enqueue(DialogResult.Yes);
                 h.Get<Button>("btnPrint").PerformClick();
                 Assert.Equal("ControlBox[Confirmation-PrintColor]ﾞ", h.Boxes[0]);
