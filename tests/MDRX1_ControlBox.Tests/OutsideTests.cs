@@ -46,8 +46,8 @@ namespace MDRX1_ControlBox.Tests
             using (Harness h = new Harness("MasterMode", true))
             {
                 h.Get<Button>("btnOrganize").PerformClick();
-                Harness.PumpUntil(() => File.ReadAllText(log).Contains("Explorer: " + Harness.AppPath + "ParaRead"));
-                Assert.Contains("Explorer: " + Harness.AppPath + "Measure", File.ReadAllText(log));
+                Harness.PumpUntil(() => File.ReadAllText(log).Contains("Explorer: " + Harness.AppPath + "ParaRead")
+                    && File.ReadAllText(log).Contains("Explorer: " + Harness.AppPath + "Measure"));
             }
             Environment.SetEnvironmentVariable("EXPLORER_LOG", null);
         }
