@@ -226,11 +226,7 @@ namespace ControlBox
             string filePath = AppPath + "Measure\\Moisture.txt";
             string fileLine = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + " " + value;
             string errMsg = "ErrorCanNotOpenResultFile";
-            if (command == "W")
-            {
-                return "TransferComplete";
-            }
-            else if (command == "R")
+            if (command == "R")
             {
                 fileLine = line.Substring(3, 4) + " " + value;
                 string area = line.Substring(1, 2);
@@ -244,9 +240,8 @@ namespace ControlBox
             }
             try
             {
-                StreamWriter writer = new StreamWriter(filePath, true, Encoding.Default);
-                writer.WriteLine(fileLine);
-                writer.Close();
+                // A write keeps nothing.
+                if (command != "W") { File.AppendAllText(filePath, fileLine + Environment.NewLine); }
             }
             catch
             {
@@ -280,9 +275,7 @@ namespace ControlBox
             this.Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new object[] { Environment.NewLine });
             try
             {
-                StreamWriter writer = new StreamWriter(AppPath + "Measure\\Terminal.txt", true, Encoding.Default);
-                writer.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + " " + strRcv.TrimEnd('-'));
-                writer.Close();
+                File.AppendAllText(AppPath + "Measure\\Terminal.txt", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + " " + strRcv.TrimEnd('-') + Environment.NewLine);
             }
             catch
             {

@@ -27,6 +27,7 @@ fi
 # The meter on /dev/ttyUSB0, with the pty shim for every Mono process started from here.
 export LD_PRELOAD="$out/libptyshim.so"
 port=${MDRX1_METER_PORT:-/dev/ttyUSB0}
+if [ -L "$port" ]; then rm -f "$port"; fi
 socat pty,raw,echo=0,ignoreeof,link="$port" EXEC:"mono $out/meter/Meter.exe" &
 meter=$!
 trap 'kill $meter 2>/dev/null || true' EXIT
