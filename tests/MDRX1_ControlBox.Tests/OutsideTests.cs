@@ -12,7 +12,7 @@ namespace MDRX1_ControlBox.Tests
         [Fact]
         public void PrintCapturesResultGroupAndPrintsIt()
         {
-            string pdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            string pdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             int before = Directory.Exists(pdfFolder) ? Directory.GetFiles(pdfFolder, "*.pdf").Length : 0;
             using (Harness h = new Harness("ColorMode", true))
             {
