@@ -1,6 +1,10 @@
 /* Stand-in for Windows' user32.dll PrintWindow, built as libUser32.so. Under Mono a control's Handle is
  * its X window and Graphics.GetHdc() gives libgdiplus's GpGraphics (marked busy): the window is read
- * from the X server and drawn into that graphics, so the capture shows what is on screen. */
+ * from the X server and drawn into that graphics, so the capture shows what is on screen. As PrintWindow
+ * makes the window paint itself first, the pending messages of Mono's Windows Forms are handled
+ * (Application.DoEvents through Mono's embedding API) before the window is read. */
+#define _GNU_SOURCE
+#include <dlfcn.h>
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
 
@@ -10,11 +14,26 @@ extern int GdipDrawImageI(void *graphics, void *image, int x, int y);
 extern int GdipGetDC(void *graphics, void **hdc);
 extern int GdipDisposeImage(void *image);
 
+static void paint_pending(void)
+{
+    void *(*image_loaded)(const char *) = dlsym(RTLD_DEFAULT, "mono_image_loaded");
+    void *(*class_from_name)(void *, const char *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_from_name");
+    void *(*method_from_name)(void *, const char *, int) = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+    void *(*runtime_invoke)(void *, void *, void **, void **) = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
+    if (!image_loaded || !class_from_name || !method_from_name || !runtime_invoke) return;
+    void *image = image_loaded("System.Windows.Forms");
+    void *application = image ? class_from_name(image, "System.Windows.Forms", "Application") : 0;
+    void *do_events = application ? method_from_name(application, "DoEvents", 0) : 0;
+    if (do_events) runtime_invoke(do_events, 0, 0, 0);
+}
+
 int PrintWindow(void *hwnd, void *hdc, unsigned int flags)
 {
     (void)flags;
+    paint_pending();
     Display *display = XOpenDisplay(NULL);
     if (!display) return 0;
+    XSync(display, False);
     XWindowAttributes attributes;
     if (!XGetWindowAttributes(display, (Window)hwnd, &attributes)) { XCloseDisplay(display); return 0; }
     XImage *image = XGetImage(display, (Window)hwnd, 0, 0, attributes.width, attributes.height, AllPlanes, ZPixmap);

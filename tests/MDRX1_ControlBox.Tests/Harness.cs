@@ -21,6 +21,8 @@ namespace MDRX1_ControlBox.Tests
         public readonly global::ControlBox.ControlBox Form;
         public readonly List<string> Boxes = new List<string>();
         public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+        /// <summary>Called with each modal box before it is answered.</summary>
+        public Action<Form> Seen = box => { };
         private readonly Timer answerer = new Timer { Interval = 50 };
 
         public static ApplicationSettingsBase Settings
@@ -66,6 +68,7 @@ namespace MDRX1_ControlBox.Tests
             {
                 if (open == Form || !open.Visible || !open.Modal) { continue; }
                 Boxes.Add(open.Text);
+                Seen(open);
                 DialogResult answer = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
                 Button accept = open.AcceptButton as Button;
                 if (answer == DialogResult.OK && accept != null) { accept.PerformClick(); }

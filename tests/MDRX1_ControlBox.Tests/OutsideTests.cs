@@ -10,7 +10,7 @@ namespace MDRX1_ControlBox.Tests
     public class OutsideTests
     {
         [Fact]
-        public void PrintCapturesResultGroupAndPrintsIt()
+        public void PrintCapturesResultGroupAndPrintsItWhite()
         {
             string pdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             int before = Directory.Exists(pdfFolder) ? Directory.GetFiles(pdfFolder, "*.pdf").Length : 0;
@@ -23,16 +23,17 @@ namespace MDRX1_ControlBox.Tests
                     using (Bitmap capture = (Bitmap)h.Call("CaptureControl", result))
                     {
                         Assert.Equal(result.Size, capture.Size);
-                        for (int x = 0; x < capture.Width; x++)
-                            for (int y = 0; y < capture.Height; y++)
-                                if (capture.GetPixel(x, y).ToArgb() == Color.SkyBlue.ToArgb()) { return true; }
-                        return false;
+                        return Holds(capture, Color.SkyBlue);
                     }
                 });
-                h.Answers.Enqueue(DialogResult.Yes);
+                // While the print dialog is open, the capture to print shows the white window's RoyalBlue series.
+                bool white = false;
+                h.Seen = box => { if (box.Text != h.Boxes[0]) { white = Holds(h.Get<Bitmap>("memoryImage"), Color.RoyalBlue); } };
+                h.Answers.Enqueue(DialogResult.No);
                 h.Get<Button>("btnPrint").PerformClick();
                 Assert.Equal("ControlBox[Confirmation-PrintColor]ﾞ", h.Boxes[0]);
                 Assert.Equal(2, h.Boxes.Count);
+                Assert.True(white);
                 Assert.Equal(Color.DimGray, h.Form.BackColor);
                 Harness.PumpUntil(() => Directory.Exists(pdfFolder) && Directory.GetFiles(pdfFolder, "*.pdf").Length > before);
             }
@@ -65,16 +66,23 @@ namespace MDRX1_ControlBox.Tests
                 h.Answers.Enqueue(DialogResult.Yes);
                 h.Get<Button>("btnEdit").PerformClick();
                 Assert.Equal(new[] { "ControlBox[Confirmation-StartupModeSelection]" }, h.Boxes);
-                string writer = null;
-                Harness.PumpUntil(() => (writer = Writer()) != null);
-                Assert.Contains(scenario, writer);
-                foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcesses().Where(p => Cmdline(p.Id).Contains("MDRX1_ScenarioWriter.exe"))) { p.Kill(); }
+                System.Diagnostics.Process writer = null;
+                Harness.PumpUntil(() => (writer = Writer(scenario)) != null);
+                writer.Kill();
             }
         }
 
-        private static string Writer()
+        private static bool Holds(Bitmap image, Color color)
         {
-            return System.Diagnostics.Process.GetProcesses().Select(p => Cmdline(p.Id)).FirstOrDefault(c => c.Contains("MDRX1_ScenarioWriter.exe"));
+            for (int x = 0; x < image.Width; x++)
+                for (int y = 0; y < image.Height; y++)
+                    if (image.GetPixel(x, y).ToArgb() == color.ToArgb()) { return true; }
+            return false;
+        }
+
+        private static System.Diagnostics.Process Writer(string scenario)
+        {
+            return System.Diagnostics.Process.GetProcesses().FirstOrDefault(p => Cmdline(p.Id).Contains("MDRX1_ScenarioWriter.exe " + scenario));
         }
 
         private static string Cmdline(int pid)
