@@ -17,12 +17,10 @@ export LD_LIBRARY_PATH="$out${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 export PATH="$stubs/explorer:$PATH"
 
 # The printer: CUPS with a cups-pdf printer, whose printouts land in $HOME/PDF.
-if ! lpstat -p PDF >/dev/null 2>&1; then
-  pgrep -x cupsd >/dev/null || cupsd
-  for _ in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.1; done
-  lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E
-  lpadmin -d PDF
-fi
+pgrep -x cupsd >/dev/null || cupsd
+for _ in $(seq 50); do lpstat -r 2>/dev/null | grep -q 'is running' && break; sleep 0.1; done
+lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E 2>/dev/null
+lpadmin -d PDF
 
 # The meter on /dev/ttyUSB0, with the pty shim for every Mono process started from here.
 export LD_PRELOAD="$out/libptyshim.so"
