@@ -1,8 +1,8 @@
 /* Stand-in for Windows' user32.dll PrintWindow, built as libUser32.so. Under Mono a control's Handle is
  * its X window and Graphics.GetHdc() gives libgdiplus's GpGraphics (marked busy): the window is read
- * from the X server and drawn into that graphics, so the capture shows what is on screen. As PrintWindow
- * makes the window paint itself first, the pending messages of Mono's Windows Forms are handled
- * (Application.DoEvents through Mono's embedding API) before the window is read. */
+ * from the X server and drawn into that graphics. As PrintWindow makes the window paint itself, even where
+ * others cover it, its top-level window is raised and the pending messages of Mono's Windows Forms are
+ * handled (Application.DoEvents through Mono's embedding API) before the window is read. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <X11/Xlib.h>
@@ -30,9 +30,19 @@ static void paint_pending(void)
 int PrintWindow(void *hwnd, void *hdc, unsigned int flags)
 {
     (void)flags;
-    paint_pending();
     Display *display = XOpenDisplay(NULL);
     if (!display) return 0;
+    /* PrintWindow draws a window even where others cover it: its top-level window is raised first. */
+    Window window = (Window)hwnd, root, parent, *children;
+    unsigned int count;
+    while (XQueryTree(display, window, &root, &parent, &children, &count)) {
+        if (children) XFree(children);
+        if (parent == root) break;
+        window = parent;
+    }
+    XRaiseWindow(display, window);
+    XSync(display, False);
+    paint_pending();
     XSync(display, False);
     XWindowAttributes attributes;
     if (!XGetWindowAttributes(display, (Window)hwnd, &attributes)) { XCloseDisplay(display); return 0; }
