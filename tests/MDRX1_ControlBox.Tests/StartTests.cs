@@ -58,6 +58,25 @@ namespace MDRX1_ControlBox.Tests
         }
 
         [Fact]
+        public void EnglishModeShowsEnglishTextsOfBothResourceFiles()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                using (Harness h = new Harness("EnglishMode", true))
+                {
+                    Assert.Equal("Run", h.Get<Button>("btnRun").Text);
+                    Assert.Equal("Sample", h.Get<Chart>("chart1").Titles[0].Text);
+                    Assert.True(h.Get<CheckBox>("cbEnglishMode").Checked);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+            }
+        }
+
+        [Fact]
         public void ScenarioArgumentLocksScenarioWithItsCaption()
         {
             string path = Path.Combine(Harness.AppPath, "Start.sro");
