@@ -82,11 +82,6 @@ namespace MDRX1_ControlBox.Tests
             return (T)Field(name).GetValue(Form);
         }
 
-        public void Set(string name, object value)
-        {
-            Field(name).SetValue(Form, value);
-        }
-
         public object Call(string name, params object[] args)
         {
             MethodInfo method = typeof(global::ControlBox.ControlBox).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
