@@ -417,9 +417,8 @@ namespace ControlBox
                 // Wait the Device Response
                 int cnt = 0;
                 string recData = null;
-                // This is a busy poll on the UI thread. Only empty reads count toward the limit of
-                // 500000. A non-empty reply other than exactly "X" neither ends the loop nor
-                // counts.
+                // This is a busy poll on the UI thread. Every read counts toward the limit of
+                // 500000, as in btnRun_Click, so a device that keeps sending cannot hold the close.
                 while (true)
                 {
                     // Received Response Confirmation
@@ -434,16 +433,13 @@ namespace ControlBox
                     }
 
                     // Received Response Failure = Time Out
-                    if (String.IsNullOrEmpty(recData) == true)
+                    cnt++;
+                    if (cnt == 500000)
                     {
-                        cnt++;
-                        if (cnt == 500000)
-                        {
-                            Invoke(new Delegate_SndDataToTextBox(SndDataToTextBox), new Object[] { System.Environment.NewLine });
-                            Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new Object[] { System.Environment.NewLine });
-                            UserMsgBoxShow("ErrorReceiveTimeout");
-                            break; 
-                        }
+                        Invoke(new Delegate_SndDataToTextBox(SndDataToTextBox), new Object[] { System.Environment.NewLine });
+                        Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new Object[] { System.Environment.NewLine });
+                        UserMsgBoxShow("ErrorReceiveTimeout");
+                        break; 
                     }
                 }
             }
@@ -571,12 +567,15 @@ namespace ControlBox
                 return;
             }
             // This command must report "TransferComplete" before any scenario is sent. Otherwise
-            // the method returns, and UsbMode and the label are left as they are.
+            // the method returns, and UsbMode and the label are reset as no scenario runs.
             string scenarioResult = SndLine("WMd000700-");
 
             // Check Scenario Result
             if (scenarioResult != "TransferComplete")
             {
+                Console.WriteLine("[CB-Main][RunSnro ]" + CmErr + "Detected-" + scenarioResult);
+                UsbMode = false;
+                lblScenario.Visible = false;
                 return;
             }
 

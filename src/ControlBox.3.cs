@@ -676,10 +676,9 @@ namespace ControlBox
                     // through current_r + rowsize are written, so rowsize must not exceed max_r -
                     // current_r.
                     int rowsize = val.Length - val.Replace('\n'.ToString(), "").Length;
-                    // Number of extra columns, counted only as tabs in the first line. "a\tb\tc"
-                    // gives 2, so three cells are written per row. Commas are not counted here,
-                    // even though they split cells below.
-                    int columnsize = buf[0].Length - buf[0].Replace('\t'.ToString(), "").Length;
+                    // Number of extra columns, counted as tabs and commas in the first line, which
+                    // split cells below. "a\tb,c" gives 2, so three cells are written per row.
+                    int columnsize = buf[0].Length - buf[0].Replace('\t'.ToString(), "").Replace(",", "").Length;
 
                     // Rejects the whole paste before any cell is written when the block would run
                     // past the last row or column, so a paste that is too large leaves the grid
@@ -759,28 +758,23 @@ namespace ControlBox
         private void FileSave()
         {
             string Year, Month, Day, Hour, Minute, Second;
-            // Each part is read from its own DateTime.Now call, so a second or day boundary
-            // crossed between calls can mix two moments, for example 23:59:59 read as the next
-            // day's date with the old time. All files renamed in one call share these strings.
+            // Every part is read from one DateTime.Now, so the name holds a single moment. All
+            // files renamed in one call share these strings.
             DateTime dt = DateTime.Now;
             Year = dt.ToString("yyyy");
-            DateTime dt1 = DateTime.Now;
-            Month = dt1.ToString("MM");
-            DateTime dt2 = DateTime.Now;
-            Day = dt2.ToString("dd");
-            DateTime dt3 = DateTime.Now;
-            Hour = dt3.ToString("HH");
-            DateTime dt4 = DateTime.Now;
-            Minute = dt4.ToString("mm");
-            Second = DateTime.Now.ToString("ss");
+            Month = dt.ToString("MM");
+            Day = dt.ToString("dd");
+            Hour = dt.ToString("HH");
+            Minute = dt.ToString("mm");
+            Second = dt.ToString("ss");
 
             try
             {
                 if (System.IO.File.Exists(AppPath + "Measure\\" + "Moisture.txt"))
                 {
                     // The timestamp has second resolution. If a file with the same target name
-                    // already exists, Move throws, the empty catch swallows it, and none of the
-                    // later files are renamed in this call.
+                    // already exists, Move throws, the catch reports it, and none of the later
+                    // files are renamed in this call.
                     System.IO.File.Move(AppPath + "Measure\\" + "Moisture.txt", AppPath + "Measure\\" + Year + "." + Month + "." + Day + "_" + Hour + "." + Minute + "." + Second + "_" + "Moisture.txt");
                     // The combo list is rebuilt first so that the renamed file is an item before
                     // it is selected by text.
@@ -836,7 +830,8 @@ namespace ControlBox
             }
             catch
             {
-
+                Console.WriteLine("[CB-Main][FileSave]" + CmErr + "Detected-ErrorCanNotOpenResultFile");
+                UserMsgBoxShow("ErrorCanNotOpenResultFile");
             }
         }
 

@@ -254,6 +254,7 @@ namespace ControlBox
             }
 
             // ▼グラフタイトルの折れ線グラフを出力
+            StreamReader read = null;
             try
             {
                 if (instruction == "Initial")
@@ -369,7 +370,7 @@ namespace ControlBox
                         }
 
                         // 結果ファイルから出力値を読み取り
-                        StreamReader read = new StreamReader(GraphFilePathMemory, Encoding.Default);
+                        read = new StreamReader(GraphFilePathMemory, Encoding.Default);
                         Console.WriteLine("[CB-Grap][DrawChar]" + CmInf + "Opened-ResultFile");
                         while (read.Peek() >= 0)
                         {
@@ -534,7 +535,8 @@ namespace ControlBox
                 // グラフの描画に失敗したエラー
                 Console.WriteLine("[CB-Grap][DrawChar]" + CmErr + "Detected-ErrorCanNotDrawChart");
                 // Any exception in the block, including a missing file, lands here and is shown to
-                // the user as a drawing error.
+                // the user as a drawing error. A result file left open by a bad line is closed.
+                if (read != null) { read.Close(); }
                 UserMsgBoxShow("ErrorCanNotDrawChart");
             }
 

@@ -377,6 +377,7 @@ namespace ControlBox
             table.Columns.Add("No.");
             table.Columns.Add(MDRX1_ControlBox.Properties.Resources.dgvColumnHeaderMeas);
             table.Columns.Add(MDRX1_ControlBox.Properties.Resources.dgvColumnHeaderCali, typeof(double));
+            StreamReader sr = null;
             try
             {
                 // With no list file recorded, nothing is drawn or styled and the method reports no
@@ -388,7 +389,7 @@ namespace ControlBox
                 else if (instruction == "draw")
                 {
                     DataRow newRow;
-                    StreamReader sr = new StreamReader(GraphFilePathMemory, System.Text.Encoding.Default);
+                    sr = new StreamReader(GraphFilePathMemory, System.Text.Encoding.Default);
                     System.Console.WriteLine("[CB-Cali][DrawCalb]" + this.CmInf + "Opened-ResultFile");
                     // One row is added per file line, including out-of-range lines, so "No."
                     // always matches the line position in the file.
@@ -475,6 +476,8 @@ namespace ControlBox
             catch
             {
                 System.Console.WriteLine("[CB-Cali][DrawCalb]" + this.CmErr + "Detected-ErrorCanNotDrawCalibrationList");
+                // A result file left open by a bad line is closed.
+                if (sr != null) { sr.Close(); }
                 UserMsgBoxShow("ErrorCanNotDrawCalibrationList");
             }
             // This runs outside the try block, so sorting stays disabled even after a failed draw.

@@ -113,8 +113,6 @@ namespace ControlBox
                         }
                         CollCount += 1;
                     } while (CollCount != 20000);
-                    // A failed attempt releases the port and restores the connect UI.
-                    ComPortClose();
                     CollCount = 0;
                 }
             }
@@ -122,7 +120,10 @@ namespace ControlBox
             {
             }
 
-            // Reached when both attempts fail or any exception is thrown during the check.
+            // Reached when both attempts fail or any exception is thrown during the check. The
+            // port is released and the connect UI restored only then, so the second attempt
+            // writes to the open port.
+            ComPortClose();
             Console.WriteLine("[CB-Com ]" + "[PortOpen]" + CmErr + "Detected-WarningDeviceNotFound");
             Console.WriteLine("[CB-Com ]" + "[PortOpen]" + CmInf + "Ended-ComPortOpen");
             return "WarningDeviceNotFound";

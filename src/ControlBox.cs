@@ -311,6 +311,7 @@ namespace ControlBox
             lvResultList.Columns.Add(CH_firstString);
             lvResultList.Columns.Add(CH_secondString);
             // 描画データ準備
+            StreamReader fileReader = null;
             try
             {
                 // Initial fills fixed sample rows and reads no file. The count is set by hand to
@@ -397,8 +398,8 @@ namespace ControlBox
 
                     // Encoding.Default is the system ANSI code page, so files written under
                     // another code page may read differently. An exception before Close leaves the
-                    // reader open, because the catch does not close it.
-                    StreamReader fileReader = new StreamReader(ListFilePathMemory, Encoding.Default);
+                    // reader to the catch, which closes it.
+                    fileReader = new StreamReader(ListFilePathMemory, Encoding.Default);
                     Console.WriteLine("[CB-List][DrawList]" + CmInf + "Opened-ResultFile");
                     // DrawingTargetNumber counts every line read, so it equals the number of rows
                     // added. The colour loop below indexes Items[0..DrawingTargetNumber-1] on that
@@ -560,6 +561,7 @@ namespace ControlBox
             catch
             {
                 Console.WriteLine("[CB-List][DrawList]" + CmErr + "Detected-ErrorCanNotDrawList");
+                if (fileReader != null) { fileReader.Close(); }
                 UserMsgBoxShow("ErrorCanNotDrawList");
             }
 

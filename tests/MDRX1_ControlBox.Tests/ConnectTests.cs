@@ -42,6 +42,23 @@ namespace MDRX1_ControlBox.Tests
         }
 
         [Fact]
+        public void SecondAttentionConnectsWhenTheFirstIsNotEchoed()
+        {
+            int attentions = 0;
+            using (Device device = new Device(c => c == 'A' ? (++attentions == 1 ? "" : "A") : c == '-' ? "OK-" : ""))
+            using (Harness h = new Harness())
+            {
+                h.Get<ComboBox>("cmbSelectComPort").Items.Add(Device.Port);
+                h.Get<ComboBox>("cmbSelectComPort").SelectedItem = Device.Port;
+                h.Get<Button>("btnConnect").PerformClick();
+                Assert.Empty(h.Boxes);
+                Assert.True(h.Get<SerialPort>("serialPort").IsOpen);
+                Assert.Equal(Harness.Resource("btnDisconnection"), h.Get<Button>("btnConnect").Text);
+                Assert.StartsWith("A\nA\nWMd000700-\n", h.Get<TextBox>("tbSndMonitor").Text.Replace("\r", ""));
+            }
+        }
+
+        [Fact]
         public void SavedConnectionModesConnectAtStart()
         {
             using (Harness h = new Harness("SelectConMode", Harness.Resource("cmbConModeSearch")))

@@ -101,6 +101,23 @@ namespace MDRX1_ControlBox.Tests
         }
 
         [Fact]
+        public void ClosingWhileRunningCancelsTheMeterAndClosesThePort()
+        {
+            WriteScenario("Writes.sro", Enumerable.Repeat("WMd000700-", 500).ToArray());
+            using (Harness h = new Harness())
+            {
+                ConnectTests.Connect(h);
+                h.Get<ComboBox>("cmbSelectScenario").SelectedItem = "Writes.sro";
+                h.Get<Button>("btnRun").PerformClick();
+                Harness.PumpUntil(() => h.Get<ProgressBar>("pbScenarioSend").Value > 0);
+                h.Form.Close();
+                Assert.Equal(new[] { "ControlBox[Warning-RunningTermination]" }, h.Boxes);
+                Assert.EndsWith("X\n", h.Get<TextBox>("tbRcvMonitor").Text.Replace("\r", ""));
+                Assert.False(h.Get<System.IO.Ports.SerialPort>("serialPort").IsOpen);
+            }
+        }
+
+        [Fact]
         public void OverwriteModeKeepsResultsUntilSaveAndExitAsksOtherwise()
         {
             WriteScenario("Two.sro", "M-", "M-");
