@@ -27,18 +27,16 @@ namespace MDRX1_ControlBox.Tests
             new Thread(() =>
             {
                 int c;
-                try { while ((c = socat.StandardOutput.Read()) >= 0) { Send(answer((char)c)); } }
+                try
+                {
+                    while ((c = socat.StandardOutput.Read()) >= 0)
+                    {
+                        socat.StandardInput.Write(answer((char)c));
+                        socat.StandardInput.Flush();
+                    }
+                }
                 catch (IOException) { }
             }) { IsBackground = true }.Start();
-        }
-
-        public void Send(string text)
-        {
-            lock (socat)
-            {
-                socat.StandardInput.Write(text);
-                socat.StandardInput.Flush();
-            }
         }
 
         public void Dispose()
