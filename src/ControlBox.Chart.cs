@@ -10,7 +10,7 @@ using MDRX1_ControlBox.Properties;
 namespace ControlBox
 {
     /// <summary>
-    /// グラフ出力関連メソッド（CB_Grap.cs）
+    /// グラフ出力関連メソッド（ControlBox.Chart.cs）
     /// </summary>
     public partial class ControlBox : Form
     {
