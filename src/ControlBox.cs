@@ -24,15 +24,15 @@ namespace ControlBox
 
         #endregion 定数宣言ブロック
 
-        #region ポンチ絵2:関数
+        #region 外部関数宣言ブロック
 
         // フォームの画面を取得するAPI
         [DllImport("User32.dll")]
         private static extern bool PrintWindow(IntPtr hwnd, IntPtr hDC, uint nFlags);
 
-        #endregion ポンチ絵2:関数
+        #endregion 外部関数宣言ブロック
 
-        #region ポンチ絵名前空間は
+        #region 変数宣言ブロック
 
         // フォームの基本フラグ
         // (1-0)デバッグモード
@@ -236,9 +236,9 @@ namespace ControlBox
         // シナリオラベル
         private Label lblScenario;
 
-        #endregion ポンチ絵名前空間は
+        #endregion 変数宣言ブロック
 
-        #region ポンチ絵コードは
+        #region リスト表示ブロック
 
         private void DrawingList(string instruction)
             /*【リストモニターグループボックス貸出関数】
@@ -816,6 +816,6 @@ namespace ControlBox
             }
         }
 
-        #endregion ポンチ絵コードは
+        #endregion リスト表示ブロック
     }
 }
