@@ -328,7 +328,7 @@ namespace ControlBox
                         // instead of averages, cut to 4 decimals rather than rounded.
                         lblMoisAve2.Text = ToRoundDown(RegressionCoefficient,4).ToString("F4");     // 傾切捨て
                         lblTempAve2.Text = ToRoundDown(RegressionConstant,4).ToString("F4");        // 傾切捨て
-                        lblDetermin2.Text = (ToRoundDown(RegressionDetermin,4).ToString("F4"));     // 切捨て
+                        lblDetermin2.Text = ToRoundDown(RegressionDetermin,4).ToString("F4");     // 切捨て
                     }
                     else
                     {
@@ -338,7 +338,7 @@ namespace ControlBox
                             // For saved files, the name comes from the selection stored in
                             // GraphFileNameMemory.
                             GraphFilePathMemory = Path.Combine(AppPath + "Measure", GraphFileNameMemory);
-                            GraphTitle = (GraphFileNameMemory);
+                            GraphTitle = GraphFileNameMemory;
                         }
                         else if (instruction == "RealtimeM")
                         {
@@ -497,7 +497,7 @@ namespace ControlBox
                             // and one 120.0 reading gives 70.0 / 2 = 35.0.
                             DecAve = SumHumidity / count;
                             DecAve = ToHalfAdjust(DecAve, 1);   // 第2位を四捨五入
-                            lblMoisAve2.Text = (DecAve).ToString("F1") + Resources.AveragePercentage;
+                            lblMoisAve2.Text = DecAve.ToString("F1") + Resources.AveragePercentage;
                         }
                         else
                         {
@@ -511,7 +511,7 @@ namespace ControlBox
                             // 90, and the flag keeps countT above zero.
                             DecAve = SumTemperature / countT;
                             DecAve = ToHalfAdjust(DecAve, 1);   // 第2位を四捨五入
-                            lblTempAve2.Text = (DecAve).ToString("F1") + Resources.AverageDegree;
+                            lblTempAve2.Text = DecAve.ToString("F1") + Resources.AverageDegree;
                         }
                         else
                         {

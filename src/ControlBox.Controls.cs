@@ -675,10 +675,10 @@ namespace ControlBox
                     // three clipboard lines leave two '\n' and give rowsize 2. Rows current_r
                     // through current_r + rowsize are written, so rowsize must not exceed max_r -
                     // current_r.
-                    int rowsize = val.Length - val.Replace('\n'.ToString(), "").Length;
+                    int rowsize = val.Length - val.Replace("\n", "").Length;
                     // Number of extra columns, counted as tabs and commas in the first line, which
                     // split cells below. "a\tb,c" gives 2, so three cells are written per row.
-                    int columnsize = buf[0].Length - buf[0].Replace('\t'.ToString(), "").Replace(",", "").Length;
+                    int columnsize = buf[0].Length - buf[0].Replace("\t", "").Replace(",", "").Length;
 
                     // Rejects the whole paste before any cell is written when the block would run
                     // past the last row or column, so a paste that is too large leaves the grid

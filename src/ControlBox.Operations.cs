@@ -315,7 +315,7 @@ namespace ControlBox
             // Automatic Connection
             if (SelectConMode == Properties.Resources.cmbConModeSel)
             {
-                string errMsg = ComPortOpen(SelectComPort.ToString());
+                string errMsg = ComPortOpen(SelectComPort);
                 // ComPortOpen reports failure through a non-empty message rather than an
                 // exception.
                 if (errMsg != "")
@@ -600,7 +600,7 @@ namespace ControlBox
                 StreamReader reader = new System.IO.StreamReader(availableScenario, Encoding.Default);
                 while (reader.Peek() >= 0)
                 {
-                    string line = reader.ReadLine();
+                    reader.ReadLine();
                     cntScenario++;
                 }
                 reader.Close();
@@ -778,7 +778,7 @@ namespace ControlBox
                     {
                         // The path is quoted so that a folder with spaces reaches the writer as
                         // one argument.
-                        Process.Start(AppPath + "MDRX1_ScenarioWriter.exe", "\"" + Path.Combine(AppPath + "Scenario", cmbSelectScenario.SelectedItem.ToString()).ToString() + "\"");
+                        Process.Start(AppPath + "MDRX1_ScenarioWriter.exe", "\"" + Path.Combine(AppPath + "Scenario", cmbSelectScenario.SelectedItem.ToString()) + "\"");
                     }
                     else
                     {
@@ -814,7 +814,7 @@ namespace ControlBox
                     StreamReader reader = new StreamReader(GraphFilePathMemory, System.Text.Encoding.Default);
                     while (reader.Peek() >= 0)
                     {
-                        string line = reader.ReadLine();
+                        reader.ReadLine();
                         cnt++;
                     }
                     reader.Close();
@@ -979,104 +979,104 @@ namespace ControlBox
                 // are told apart.
                 if (Convert.ToInt16("00" + Value, 16) == 0)
                 {
-                    if (Add.ToString() == "0000")
+                    if (Add == "0000")
                     {
-                        return "Int".ToString();
+                        return "Int";
                     }
-                    else if (Add.ToString() == "0001")
+                    else if (Add == "0001")
                     {
-                        return "0".ToString();
+                        return "0";
                     }
-                    else if (Add.ToString() == "0002")
+                    else if (Add == "0002")
                     {
-                        return "0".ToString();
+                        return "0";
                     }
-                    else if (Add.ToString() == "0003")
+                    else if (Add == "0003")
                     {
-                        return "Normal".ToString();
+                        return "Normal";
                     }
-                    else if (Add.ToString() == "0004")
+                    else if (Add == "0004")
                     {
-                        return "No".ToString();
+                        return "No";
                     }
-                    else if (Add.ToString() == "0005")
+                    else if (Add == "0005")
                     {
-                        return "No".ToString();
+                        return "No";
                     }
-                    else if (Add.ToString() == "0006")
+                    else if (Add == "0006")
                     {
-                        return "1min".ToString();
+                        return "1min";
                     }
-                    else if (Add.ToString() == "0007")
+                    else if (Add == "0007")
                     {
-                        return "No".ToString();
+                        return "No";
                     }
-                    else if (Add.ToString() == "0008")
+                    else if (Add == "0008")
                     {
-                        return "No".ToString();
+                        return "No";
                     }
-                    else if (Add.ToString() == "0009")
+                    else if (Add == "0009")
                     {
-                        return "No".ToString();
+                        return "No";
                     }
-                    else if (Add.ToString() == "000A")
+                    else if (Add == "000A")
                     {
-                        return "No".ToString();
+                        return "No";
                     }
                     else
                     {
-                        return "No".ToString();
+                        return "No";
                     }
                 }
                 else
                 {
-                    if (Add.ToString() == "0000")
+                    if (Add == "0000")
                     {
-                        return "Ext".ToString();
+                        return "Ext";
                     }
-                    else if (Add.ToString() == "0001")
+                    else if (Add == "0001")
                     {
-                        return "1".ToString();
+                        return "1";
                     }
-                    else if (Add.ToString() == "0002")
+                    else if (Add == "0002")
                     {
-                        return "1".ToString();
+                        return "1";
                     }
-                    else if (Add.ToString() == "0003")
+                    else if (Add == "0003")
                     {
-                        return "Debug".ToString();
+                        return "Debug";
                     }
-                    else if (Add.ToString() == "0004")
+                    else if (Add == "0004")
                     {
-                        return "Yes".ToString();
+                        return "Yes";
                     }
-                    else if (Add.ToString() == "0005")
+                    else if (Add == "0005")
                     {
-                        return "Yes".ToString();
+                        return "Yes";
                     }
-                    else if (Add.ToString() == "0006")
+                    else if (Add == "0006")
                     {
-                        return "5min".ToString();
+                        return "5min";
                     }
-                    else if (Add.ToString() == "0007")
+                    else if (Add == "0007")
                     {
-                        return "Yes".ToString();
+                        return "Yes";
                     }
-                    else if (Add.ToString() == "0008")
+                    else if (Add == "0008")
                     {
-                        return "Yes".ToString();
+                        return "Yes";
                     }
-                    else if (Add.ToString() == "0009")
+                    else if (Add == "0009")
                     {
-                        return "Yes".ToString();
+                        return "Yes";
                     }
-                    else if (Add.ToString() == "000A")
+                    else if (Add == "000A")
                     {
-                        return "Yes".ToString();
+                        return "Yes";
                     }
                     else
                     {
-                        return "Yes".ToString();
+                        return "Yes";
                     }
                 }
             }
@@ -1084,7 +1084,7 @@ namespace ControlBox
             {
                 // Address 0026 is zero-extended, so "FF" gives 255. Other addresses are parsed
                 // directly, so a four-digit value such as "FF00" is negative, which is -256.
-                if (Add.ToString() == "0026")
+                if (Add == "0026")
                 {
                     Int16 parseValue = Convert.ToInt16("00" + Value, 16);
                     return parseValue.ToString();

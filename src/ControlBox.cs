@@ -320,8 +320,7 @@ namespace ControlBox
                 {
                     // 初回処理
                     Console.WriteLine("[CB-List][DrawList]" + CmInf + "Detected-DrawInitial");
-                    ListViewItem listFirstValue = new ListViewItem();
-                    listFirstValue = lvResultList.Items.Add("1");
+                    ListViewItem listFirstValue = lvResultList.Items.Add("1");
                     listFirstValue.SubItems.Add("34.1");
                     listFirstValue.SubItems.Add("8.1");
                     listFirstValue = lvResultList.Items.Add("2");
@@ -423,8 +422,7 @@ namespace ControlBox
                             // 両方とも範囲内の場合
                             if ( KH <= 100 && KH >= 0 && YS <= TempMaximum && YS >= TempMinimum )
                             {
-                                ListViewItem listFinalValue = new ListViewItem();
-                                listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
+                                ListViewItem listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
                                 listFinalValue.SubItems.Add(KH.ToString("F1"));
                                 listFinalValue.SubItems.Add(YS.ToString("F1"));
                                 continue;
@@ -432,8 +430,7 @@ namespace ControlBox
                             // KHのみ範囲内の場合
                             else if (KH <= 100 && KH >= 0 && !(YS <= TempMaximum && YS >= TempMinimum))
                             {
-                                ListViewItem listFinalValue = new ListViewItem();
-                                listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
+                                ListViewItem listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
                                 listFinalValue.SubItems.Add(KH.ToString("F1"));
                                 if (YS > TempMaximum) {
                                     listFinalValue.SubItems.Add("- H -");
@@ -445,8 +442,7 @@ namespace ControlBox
                             // YSのみ範囲内の場合
                             else if (!(KH <= 100 && KH >= 0) && YS <= TempMaximum && YS >= TempMinimum)
                             {
-                                ListViewItem listFinalValue = new ListViewItem();
-                                listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
+                                ListViewItem listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
                                 if (KH > 100) {
                                     listFinalValue.SubItems.Add("- H -");
                                 }
@@ -458,8 +454,7 @@ namespace ControlBox
                             }
 
                             // 両方とも範囲外の場合
-                            ListViewItem listFinalValue2 = new ListViewItem();
-                            listFinalValue2 = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
+                            ListViewItem listFinalValue2 = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
 
                             if (KH > 100) {
                                 listFinalValue2.SubItems.Add("- H -");
@@ -495,8 +490,7 @@ namespace ControlBox
                             // リストに追加		
                             string pParaName = ConvertParaName(instruction, pAdd);
                             string pParaValue = ConvertParaValue(instruction, pAdd, pVal);
-                            ListViewItem listFinalValue = new ListViewItem();
-                            listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
+                            ListViewItem listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
                             listFinalValue.SubItems.Add(pParaName);
                             listFinalValue.SubItems.Add(pParaValue);
                         }
@@ -509,15 +503,13 @@ namespace ControlBox
                             // リストに追加
                             if (YS <= TempMaximum && YS >= TempMinimum)
                             {
-                                ListViewItem listFinalValue = new ListViewItem();
-                                listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
+                                ListViewItem listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
                                 listFinalValue.SubItems.Add("-");
                                 listFinalValue.SubItems.Add(YS.ToString("F1"));
                             }
                             else
                             {
-                                ListViewItem listFinalValue = new ListViewItem();
-                                listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
+                                ListViewItem listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
                                 listFinalValue.SubItems.Add("-");
                                 if (YS > TempMaximum) {
                                     listFinalValue.SubItems.Add("- H -");
