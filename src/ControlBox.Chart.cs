@@ -156,8 +156,8 @@ namespace ControlBox
 
                 // Temperature and moisture charts use a fixed secondary axis of -10 to 90, which
                 // matches the H/L clamp values below.
-                chartArea.AxisY2.Maximum = 90;      // 第2軸固定（温湿度グラフ）
-                chartArea.AxisY2.Minimum = -10;
+                chartArea.AxisY2.Maximum = TempMaximum;      // 第2軸固定（温湿度グラフ）
+                chartArea.AxisY2.Minimum = TempMinimum;
 
                 series1.ChartType = SeriesChartType.Line;           // 指示受後に本グラフタイプを上書き
             }
@@ -429,16 +429,16 @@ namespace ControlBox
                                 // The limits -10 and 90 match the secondary axis range set for
                                 // non-regression charts, so a clamped point sits exactly on the
                                 // top or bottom edge.
-                                if (Temp <= 90 && Temp >= -10)
+                                if (Temp <= TempMaximum && Temp >= TempMinimum)
                                 {
                                     series2.Points.AddXY(index + 1, Temp);
                                     countT += 1;
                                     SumTemperature = SumTemperature + Temp;
                                     TemperatureFlg = true;
                                 }
-                                else if (Temp > 90)
+                                else if (Temp > TempMaximum)
                                 {
-                                    series2.Points.AddXY(index + 1, 90);
+                                    series2.Points.AddXY(index + 1, TempMaximum);
                                     if (LabelMode)
                                     {
                                         series2.Points[index].Label = "H";
@@ -446,7 +446,7 @@ namespace ControlBox
                                 }
                                 else
                                 {
-                                    series2.Points.AddXY(index + 1, -10);
+                                    series2.Points.AddXY(index + 1, TempMinimum);
                                     if (LabelMode)
                                     {
                                         series2.Points[index].Label = "L";
@@ -461,16 +461,16 @@ namespace ControlBox
                                 Temp = Convert.ToInt16(s.Substring(20, 4), 16) / 10d;
                                 // 値が-10～90の場合のみ表示して、平均値の計算を続けて実施
                                 // 値90超は最上部に「H」、値-10未満は最下部に「L」を表示
-                                if (Temp <= 90 && Temp >= -10)
+                                if (Temp <= TempMaximum && Temp >= TempMinimum)
                                 {
                                     series2.Points.AddXY(index + 1, Temp);
                                     countT += 1;
                                     SumTemperature = SumTemperature + Temp;
                                     TemperatureFlg = true;
                                 }
-                                else if (Temp > 90)
+                                else if (Temp > TempMaximum)
                                 {
-                                    series2.Points.AddXY(index + 1, 90);
+                                    series2.Points.AddXY(index + 1, TempMaximum);
                                     if (LabelMode)
                                     {
                                         series2.Points[index].Label = "H";
@@ -478,7 +478,7 @@ namespace ControlBox
                                 }
                                 else
                                 {
-                                    series2.Points.AddXY(index + 1, -10);
+                                    series2.Points.AddXY(index + 1, TempMinimum);
                                     if (LabelMode)
                                     {
                                         series2.Points[index].Label = "L";
