@@ -245,8 +245,8 @@ namespace ControlBox
              * 計測結果や測定条件をリストビューで表示する(PCへの取り込みファイルによる)*/
         {
             int DrawingTargetNumber = 0;
-            double KH = 0;
-            double YS = 0;
+            double Mois = 0;
+            double Temp = 0;
             // 監視
             Console.WriteLine("[CB-List][DrawList]" + CmInf + "Started-DrawList");
             // 誤っての計測開始を無効とする
@@ -416,54 +416,54 @@ namespace ControlBox
                             // shown as 34.5, and "FF9C" gives -100, shown as -10.0. A line shorter
                             // than 29 characters, or one with non-hex text there, throws, which
                             // abandons the whole list.
-                            KH = Convert.ToInt16(DataToList.Substring(20, 4), 16) / 10.0;
-                            YS = Convert.ToInt16(DataToList.Substring(25, 4), 16) / 10.0;
+                            Mois = Convert.ToInt16(DataToList.Substring(20, 4), 16) / 10.0;
+                            Temp = Convert.ToInt16(DataToList.Substring(25, 4), 16) / 10.0;
                             // リストに追加		
                             // 両方とも範囲内の場合
-                            if ( KH <= 100 && KH >= 0 && YS <= TempMaximum && YS >= TempMinimum )
+                            if ( Mois <= 100 && Mois >= 0 && Temp <= TempMaximum && Temp >= TempMinimum )
                             {
                                 ListViewItem listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
-                                listFinalValue.SubItems.Add(KH.ToString("F1"));
-                                listFinalValue.SubItems.Add(YS.ToString("F1"));
+                                listFinalValue.SubItems.Add(Mois.ToString("F1"));
+                                listFinalValue.SubItems.Add(Temp.ToString("F1"));
                                 continue;
                             }
-                            // KHのみ範囲内の場合
-                            else if (KH <= 100 && KH >= 0 && !(YS <= TempMaximum && YS >= TempMinimum))
+                            // 水分のみ範囲内の場合
+                            else if (Mois <= 100 && Mois >= 0 && !(Temp <= TempMaximum && Temp >= TempMinimum))
                             {
                                 ListViewItem listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
-                                listFinalValue.SubItems.Add(KH.ToString("F1"));
-                                if (YS > TempMaximum) {
+                                listFinalValue.SubItems.Add(Mois.ToString("F1"));
+                                if (Temp > TempMaximum) {
                                     listFinalValue.SubItems.Add("- H -");
                                     continue;
                                 }
                                 listFinalValue.SubItems.Add("- L -");
                                 continue;
                             }
-                            // YSのみ範囲内の場合
-                            else if (!(KH <= 100 && KH >= 0) && YS <= TempMaximum && YS >= TempMinimum)
+                            // 温度のみ範囲内の場合
+                            else if (!(Mois <= 100 && Mois >= 0) && Temp <= TempMaximum && Temp >= TempMinimum)
                             {
                                 ListViewItem listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
-                                if (KH > 100) {
+                                if (Mois > 100) {
                                     listFinalValue.SubItems.Add("- H -");
                                 }
                                 else {
                                     listFinalValue.SubItems.Add("- L -");
                                 }
-                                listFinalValue.SubItems.Add(YS.ToString("F1"));
+                                listFinalValue.SubItems.Add(Temp.ToString("F1"));
                                 continue;
                             }
 
                             // 両方とも範囲外の場合
                             ListViewItem listFinalValue2 = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
 
-                            if (KH > 100) {
+                            if (Mois > 100) {
                                 listFinalValue2.SubItems.Add("- H -");
                             }
                             else {
                                 listFinalValue2.SubItems.Add("- L -");
                             }
 
-                            if (YS > TempMaximum) {
+                            if (Temp > TempMaximum) {
                                 listFinalValue2.SubItems.Add("- H -");
                             }
                             else {
@@ -499,19 +499,19 @@ namespace ControlBox
                             // Temperature-only files carry the temperature at offset 20, where
                             // measurement files carry moisture. The moisture column shows "-"
                             // here.
-                            YS = Convert.ToInt16(DataToList.Substring(20, 4), 16) / 10.0;
+                            Temp = Convert.ToInt16(DataToList.Substring(20, 4), 16) / 10.0;
                             // リストに追加
-                            if (YS <= TempMaximum && YS >= TempMinimum)
+                            if (Temp <= TempMaximum && Temp >= TempMinimum)
                             {
                                 ListViewItem listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
                                 listFinalValue.SubItems.Add("-");
-                                listFinalValue.SubItems.Add(YS.ToString("F1"));
+                                listFinalValue.SubItems.Add(Temp.ToString("F1"));
                             }
                             else
                             {
                                 ListViewItem listFinalValue = lvResultList.Items.Add((DrawingTargetNumber + 1).ToString());
                                 listFinalValue.SubItems.Add("-");
-                                if (YS > TempMaximum) {
+                                if (Temp > TempMaximum) {
                                     listFinalValue.SubItems.Add("- H -");
                                 }
                                 else {
@@ -527,24 +527,24 @@ namespace ControlBox
                 // 表示カラー設定
                 if (ColorMode == true)
                 {
-                    Color ColTemp = Color.SkyBlue;
-                    Color ColMois = Color.LightCoral;
+                    Color ColMois = Color.SkyBlue;
+                    Color ColTemp = Color.LightCoral;
                     for (int i = 0; i < DrawingTargetNumber; i++)
                     {
                         lvResultList.Items[i].UseItemStyleForSubItems = false;
-                        lvResultList.Items[i].SubItems[1].ForeColor = ColTemp;
-                        lvResultList.Items[i].SubItems[2].ForeColor = ColMois;
+                        lvResultList.Items[i].SubItems[1].ForeColor = ColMois;
+                        lvResultList.Items[i].SubItems[2].ForeColor = ColTemp;
                     }
                 }
                 else
                 {
-                    Color ColTemp = Color.RoyalBlue;
-                    Color ColMois = Color.IndianRed;
+                    Color ColMois = Color.RoyalBlue;
+                    Color ColTemp = Color.IndianRed;
                     for (int i = 0; i < DrawingTargetNumber; i++)
                     {
                         lvResultList.Items[i].UseItemStyleForSubItems = false;
-                        lvResultList.Items[i].SubItems[1].ForeColor = ColTemp;
-                        lvResultList.Items[i].SubItems[2].ForeColor = ColMois;
+                        lvResultList.Items[i].SubItems[1].ForeColor = ColMois;
+                        lvResultList.Items[i].SubItems[2].ForeColor = ColTemp;
                     }
                 }
             }
