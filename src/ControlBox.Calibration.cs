@@ -369,8 +369,8 @@ namespace ControlBox
             bool over = false;
             System.Console.WriteLine("[CB-Cali][DrawCalb]" + this.CmInf + "Started-DrawCalb");
 
-            DataSet TabeleDataSet = new DataSet();
-            DataTable table = TabeleDataSet.Tables.Add("Measure");
+            DataSet TableDataSet = new DataSet();
+            DataTable table = TableDataSet.Tables.Add("Measure");
             // Column 0 is the line number and column 1 is the measured value, both untyped, so
             // column 1 can hold either a number or the out-of-range text. Column 2 is typed
             // double, so anything the user enters or pastes there must parse as a number.
@@ -431,7 +431,7 @@ namespace ControlBox
                     dgvCalibration.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithAutoHeaderText;
                     // The grid is bound only after the whole file has been read, so a read failure
                     // never leaves a half-filled table on screen.
-                    dgvCalibration.DataSource = TabeleDataSet;
+                    dgvCalibration.DataSource = TableDataSet;
                     dgvCalibration.DataMember = "Measure";
                     dgvCalibration.Columns[0].Width = 40;
                     dgvCalibration.Columns[1].Width =88;

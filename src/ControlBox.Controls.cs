@@ -186,7 +186,7 @@ namespace ControlBox
         {
             // The previous selection is kept by value. If that port has disappeared, assigning it
             // leaves SelectedItem null and the code falls back to the placeholder at index 0.
-            object cb = cmbSelectComPort.SelectedItem;
+            object lastSelected = cmbSelectComPort.SelectedItem;
             cmbSelectComPort.Items.Clear();
             cmbSelectComPort.Items.Add(MDRX1_ControlBox.Properties.Resources.cmbPleaseSelect);
 
@@ -196,7 +196,7 @@ namespace ControlBox
                 cmbSelectComPort.Items.Add(ComPort);
             }
 
-            cmbSelectComPort.SelectedItem = cb;
+            cmbSelectComPort.SelectedItem = lastSelected;
             if (cmbSelectComPort.SelectedItem == null) { cmbSelectComPort.SelectedIndex = 0; }
         }
 
@@ -220,7 +220,7 @@ namespace ControlBox
 
         private void cmbScenarioUpdate()
         {
-            object cb = cmbSelectScenario.SelectedItem;
+            object lastSelected = cmbSelectScenario.SelectedItem;
             cmbSelectScenario.Items.Clear();
             cmbSelectScenario.Items.Add(MDRX1_ControlBox.Properties.Resources.cmbPleaseSelect);
 
@@ -233,7 +233,7 @@ namespace ControlBox
 
             // The scenario selection is restored by file name. A scenario file that was removed
             // falls back to the placeholder.
-            cmbSelectScenario.SelectedItem = cb;
+            cmbSelectScenario.SelectedItem = lastSelected;
             if (cmbSelectScenario.SelectedItem == null) { cmbSelectScenario.SelectedIndex = 0; }
         }
 
@@ -252,7 +252,7 @@ namespace ControlBox
 
         private void cmbResultUpdate()
         {
-            object cb = cmbSelectResult.SelectedItem;
+            object lastSelected = cmbSelectResult.SelectedItem;
             cmbSelectResult.Items.Clear();
             cmbSelectResult.Items.Add(MDRX1_ControlBox.Properties.Resources.cmbPleaseSelect);
 
@@ -297,13 +297,13 @@ namespace ControlBox
                     cmbSelectResult.Items.Add(strFileNameOnly);
                 }
             }
-            cmbSelectResult.SelectedItem = cb;
+            cmbSelectResult.SelectedItem = lastSelected;
             if (cmbSelectResult.SelectedItem == null) { cmbSelectResult.SelectedIndex = 0; }
         }
 
-        private void cmbResultSet(string FileFame)
+        private void cmbResultSet(string FileName)
         {
-            cmbSelectResult.Text = FileFame;
+            cmbSelectResult.Text = FileName;
         }
 
         private void cmbSelectResult_SelectedIndexChanged(object sender, EventArgs e)
@@ -315,29 +315,29 @@ namespace ControlBox
                 {
                     // A null SelectedItem, for example while the list is empty during Items.Clear,
                     // throws here. The catch then returns without the end log line.
-                    string xx = cmbSelectResult.SelectedItem.ToString();
+                    string resultFileName = cmbSelectResult.SelectedItem.ToString();
 
                     // The checks go by substring in this order, so a name holding both "Moisture"
                     // and "Temperature" is drawn as Moisture. "Mode" is tested before "Eeprom".
-                    if ((xx.IndexOf("Moisture") >= 0) || (xx.IndexOf("Terminal") >= 0))
+                    if ((resultFileName.IndexOf("Moisture") >= 0) || (resultFileName.IndexOf("Terminal") >= 0))
                     {
                         DrawingChart("Moisture");
                         DrawingList("Moisture");
                     }
-                    else if (xx.IndexOf("Temperature") >= 0)
+                    else if (resultFileName.IndexOf("Temperature") >= 0)
                     {
                         DrawingChart("Temperature");
                         DrawingList("Temperature");
                     }
-                    else if (xx.IndexOf("Parameter") >= 0)
+                    else if (resultFileName.IndexOf("Parameter") >= 0)
                     {
                         DrawingList("Parameter");
                     }
-                    else if (xx.IndexOf("Mode") >= 0)
+                    else if (resultFileName.IndexOf("Mode") >= 0)
                     {
                         DrawingList("Mode");
                     }
-                    else if (xx.IndexOf("Eeprom") >= 0)
+                    else if (resultFileName.IndexOf("Eeprom") >= 0)
                     {
                         DrawingList("Eeprom");
                     }
@@ -692,11 +692,11 @@ namespace ControlBox
                     }
 
                     //改行で繰り返し
-                    foreach (string y in buf)
+                    foreach (string rowData in buf)
                     {
                         //tab・カンマで切り出し
-                        char[] x = { '\t', ',' };
-                        string[] dataTabs = y.Split(x);
+                        char[] cellDelimiter = { '\t', ',' };
+                        string[] dataTabs = rowData.Split(cellDelimiter);
 
                         System.Windows.Forms.DataGridViewRow row = this.dgvCalibration.Rows[current_r];
 

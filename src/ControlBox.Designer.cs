@@ -92,7 +92,7 @@ namespace ControlBox
             // serialPort
             // 
             serialPort.Parity = System.IO.Ports.Parity.Odd;
-            serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(serialPort1_DataReceived);
+            serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(serialPort_DataReceived);
             // 
             // bgwScenarioProcess
             // 

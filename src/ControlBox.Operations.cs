@@ -880,7 +880,7 @@ namespace ControlBox
                 UsbMode = true;
                 lblScenario.Visible = true;
                 // This is the same "A" handshake as in btnRun_Click, with a limit of 500000 reads.
-                int portFiveSec = 0;
+                int cntTimeOut = 0;
                 serialPort.Write("A");
                 Invoke(new Delegate_SndDataToTextBox(SndDataToTextBox), new Object[] { "A" });
                 Invoke(new Delegate_SndDataToTextBox(SndDataToTextBox), new Object[] { System.Environment.NewLine });
@@ -894,16 +894,16 @@ namespace ControlBox
                         Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new Object[] { System.Environment.NewLine });
                         break;
                     }
-                    portFiveSec++;
+                    cntTimeOut++;
                 }
-                while (portFiveSec != 500000);
-                if (portFiveSec == 500000)
+                while (cntTimeOut != 500000);
+                if (cntTimeOut == 500000)
                 {
                     Console.WriteLine("[CB-Main][Calibrat]" + CmErr + "Detected-WarningDeviceNotFound");
                     UserMsgBoxShow("WarningDeviceNotFound");
                     UsbMode = false;
                     lblScenario.Visible = false;
-                    portFiveSec = 0;
+                    cntTimeOut = 0;
                     return;
                 }
 

@@ -18,7 +18,7 @@ namespace ControlBox
         private string ComPortOpen(string ComPort)
         {
             // Poll counter for the echo wait, reset to 0 before each attempt.
-            int CollCount = 0;
+            int PollCount = 0;
             Console.WriteLine("[CB-Com ]" + "[PortOpen]" + CmInf + "Started-ComPortOpen");
             try
             {
@@ -72,7 +72,7 @@ namespace ControlBox
             try
             {
                 // Up to two attempts. Each one sends "A" and polls for the echo.
-                for (int CollCount2 = 0; CollCount2 < 2; CollCount2++)
+                for (int TryCount = 0; TryCount < 2; TryCount++)
                 {
                     serialPort.Write("A");
                     this.Invoke(
@@ -111,9 +111,9 @@ namespace ControlBox
 
                             return "";
                         }
-                        CollCount += 1;
-                    } while (CollCount != 20000);
-                    CollCount = 0;
+                        PollCount += 1;
+                    } while (PollCount != 20000);
+                    PollCount = 0;
                 }
             }
             catch
@@ -191,12 +191,12 @@ namespace ControlBox
 
             // Every answer ends in "-". Reads are polled up to 500000 times, as the handshakes do.
             string strRcv = "";
-            int CollCount = 0;
+            int PollCount = 0;
             while (strRcv.EndsWith("-") == false)
             {
                 strRcv += serialPort.ReadExisting();
-                CollCount += 1;
-                if (CollCount == 500000)
+                PollCount += 1;
+                if (PollCount == 500000)
                 {
                     this.Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new object[] { Environment.NewLine });
                     Console.WriteLine("[CB-Com ]" + "[SndLine ]" + CmErr + "Detected-ErrorReceiveTimeout");
@@ -254,9 +254,9 @@ namespace ControlBox
         }
 
         //---------------------------------------------------------------------
-        // [serialPort1_DataReceived]デバイスからの測定値受信
+        // [serialPort_DataReceived]デバイスからの測定値受信
         //---------------------------------------------------------------------
-        private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // The connect and run loops read the port themselves while Initialing or UsbMode is
             // set, so the reading is taken here only outside those exchanges.
@@ -266,11 +266,11 @@ namespace ControlBox
             }
             Console.WriteLine("[CB-Com ]" + "[DataRcv ]" + CmInf + "Started-DataReceived");
             string strRcv = "";
-            int CollCount = 0;
-            while (strRcv.EndsWith("-") == false && CollCount != 500000)
+            int PollCount = 0;
+            while (strRcv.EndsWith("-") == false && PollCount != 500000)
             {
                 strRcv += serialPort.ReadExisting();
-                CollCount += 1;
+                PollCount += 1;
             }
             this.Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new object[] { strRcv });
             this.Invoke(new Delegate_RcvDataToTextBox(RcvDataToTextBox), new object[] { Environment.NewLine });

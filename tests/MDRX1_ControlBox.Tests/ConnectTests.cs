@@ -108,7 +108,7 @@ namespace MDRX1_ControlBox.Tests
                 Harness.PumpUntil(() => !File.Exists(button));
                 Harness.Pump(200);
                 // Mono's SerialPort never raises DataReceived: the handler is called as the port would.
-                h.Call("serialPort1_DataReceived", h.Get<SerialPort>("serialPort"), null);
+                h.Call("serialPort_DataReceived", h.Get<SerialPort>("serialPort"), null);
                 string[] lines = File.ReadAllLines(Harness.AppPath + "Measure/Terminal.txt");
                 Assert.Matches(new Regex(@"^\d{4}/\d\d/\d\d \d\d:\d\d:\d\d [0-9A-F]{4} [0-9A-F]{4}$"), lines.Single());
                 Assert.Equal("Terminal.txt", h.Get<ComboBox>("cmbSelectResult").Text);
