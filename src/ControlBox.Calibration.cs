@@ -359,7 +359,7 @@ namespace ControlBox
 
 
         /// <summary>
-        /// C# 校正数据描写
+        /// C# 校正データ描画
         /// </summary>
         /// <returns>範囲外データ有無</returns>
         private bool DrawingCalib(string instruction)
